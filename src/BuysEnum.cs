@@ -1,0 +1,4 @@
+public enum BuysEnum
+{
+	buy_no_ads,
+}
