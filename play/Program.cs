@@ -39,8 +39,14 @@ static class Program
                     if (dragged == null) Console.WriteLine("nothing to drag: " + arg);
                     else { UICamera.Drag(dragged, float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture)); Wait(Frame); }
                     break;
+                case "drop":
+                    int on = arg.IndexOf(" on ");
+                    GameObject item = on > 0 ? Find(arg.Substring(0, on)) : null, onto = on > 0 ? Find(arg.Substring(on + 4)) : null;
+                    if (item == null || onto == null) Console.WriteLine("nothing to drop: " + arg);
+                    else { UICamera.Drop(item, onto); Wait(Frame); }
+                    break;
                 default:
-                    Console.WriteLine("commands: tap NAME-OR-TEXT, drag NAME DX, wait SECONDS, scene NAME, quit");
+                    Console.WriteLine("commands: tap NAME-OR-TEXT, drag NAME DX, drop NAME on NAME, wait SECONDS, scene NAME, quit");
                     continue;
             }
             Show();
@@ -69,11 +75,18 @@ static class Program
                 || string.Equals(Text(g), nameOrText, StringComparison.OrdinalIgnoreCase));
     }
 
+    // A label's colour when it is not plain white: green, red or faded.
+    static string Tint(Color c)
+    {
+        if (c.r == 1 && c.g == 1 && c.b == 1) return c.a < 1 ? " (faded)" : "";
+        return c.g > c.r ? " (green)" : c.r > c.g ? " (red)" : " (tinted)";
+    }
+
     static void Show()
     {
         Console.WriteLine("scene: " + Application.loadedLevelName);
         IEnumerable<string> labels = EngineHost.ActiveObjects.SelectMany(g => g.GetComponents<UILabel>())
-            .Where(l => l.enabled && !string.IsNullOrEmpty(l.text)).Select(l => l.text.Replace("\n", " "));
+            .Where(l => l.enabled && !string.IsNullOrEmpty(l.text)).Select(l => l.text.Replace("\n", " ") + Tint(l.color));
         Console.WriteLine("labels: " + string.Join(" | ", labels));
         IEnumerable<string> taps = UICamera.Tappables().Select(g => Text(g) is string t && t != "" && t != g.name ? g.name + " \"" + t + "\"" : g.name);
         Console.WriteLine("tap: " + string.Join(", ", taps));

@@ -15,6 +15,14 @@ public static class GameScenes
         EngineHost.RegisterScene("Scene Preloader", ScenePreloader.Build);
         EngineHost.RegisterScene("Scene Select Mode", SceneSelectMode.Build);
         EngineHost.RegisterScene("Scene Game", SceneGame.Build);
+        EngineHost.RegisterScene("Main", SceneMain.Build);
+        EngineHost.RegisterScene("GAF Demo", SceneGafDemo.Build);
+        EngineHost.RegisterScene("DOTween Basics", SceneDOTweenBasics.Build);
+        EngineHost.RegisterScene("DOTween Sequences", SceneDOTweenSequences.Build);
+        EngineHost.RegisterScene("Scene Tutorial", SceneTutorial.Build);
+        EngineHost.RegisterScene("Letters Prototype", SceneLettersPrototype.Build);
+        EngineHost.RegisterScene("Word Prototype", SceneWordPrototype.Build);
+        EngineHost.RegisterScene("Finder", SceneFinder.Build);
         // Silent SFX clips by every name the code plays: fixed ones, then the voices in both languages.
         List<string> sfx = new List<string> { "OpenDoor", "CloseDoor", "Stamp_sound", "Water", "Excellent", "Great", "WellDone", "Fanfare" };
         string language = Localization.language;

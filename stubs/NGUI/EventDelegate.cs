@@ -9,26 +9,28 @@ public class EventDelegate
 {
     public MonoBehaviour target;
     public string methodName;
+    public string[] parameters = new string[0];   // the inspector's arguments, for a method that takes strings
 
     public EventDelegate() { }
 
-    public EventDelegate(MonoBehaviour target, string methodName)
+    public EventDelegate(MonoBehaviour target, string methodName, params string[] parameters)
     {
         this.target = target;
         this.methodName = methodName;
+        this.parameters = parameters;
     }
 
-    // Calls the target's parameterless method of that name, private ones and inherited ones too.
+    // Calls the target's method of that name taking the parameters, private ones and inherited ones too.
     public void Execute()
     {
         if (target == null) return;
         const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly;
         for (Type t = target.GetType(); t != null; t = t.BaseType)
         {
-            MethodInfo m = t.GetMethod(methodName, flags, null, Type.EmptyTypes, null);
+            MethodInfo m = t.GetMethod(methodName, flags, null, Array.ConvertAll(parameters, p => typeof(string)), null);
             if (m != null)
             {
-                m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
+                m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, Array.ConvertAll(parameters, p => (object)p), null);
                 return;
             }
         }

@@ -81,6 +81,7 @@ namespace UnityEngine
         {
             playing = clip;
             start = Time.time;
+            if (playing) Debug.Log("sound: " + clip.name);
         }
         public void Stop() => playing = false;
         internal override void Switch(bool on)

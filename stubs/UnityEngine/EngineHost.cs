@@ -107,6 +107,8 @@ namespace UnityEngine
 
         public static void Reset()
         {
+            depth = 0;
+            foreach (var g in Scene().Where(g => g.transform.parentRaw is null).ToList()) Kill(g);
             foreach (var g in objects)
             {
                 g.destroyed = true;
