@@ -62,6 +62,6 @@ public static class TestKit
 
     public static void NoErrors()
     {
-        Assert.Empty(Log.Where(l => l.StartsWith("error:")));
+        Assert.DoesNotContain(Log, l => l.StartsWith("error:"));
     }
 }

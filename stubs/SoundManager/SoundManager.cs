@@ -17,7 +17,6 @@ public class SoundManager : MonoBehaviour
     public float maxMusicVolume = 1f;
     public float volumeSFX = 1f;
     bool muted, ignoreLevelLoad;
-    string level;
     readonly List<Playing> playing = new List<Playing>();
 
     // Kept across loads; created on first use when no scene holds one.
@@ -33,7 +32,6 @@ public class SoundManager : MonoBehaviour
 
     void Awake()
     {
-        level = Application.loadedLevelName;
         if (instance && instance != this)
         {
             Destroy(gameObject);
@@ -41,14 +39,6 @@ public class SoundManager : MonoBehaviour
         }
         instance = this;
         DontDestroyOnLoad(gameObject);
-        PlayLevelMusic();
-    }
-
-    // The music follows the level unless SetIgnoreLevelLoad(true) keeps the current one.
-    void PlayLevelMusic()
-    {
-        if (!muted)
-            Debug.Log("music: " + level);
     }
 
     public static void PlaySFX(string name, bool loop = false, float delay = 0f, float volume = 1f, float pitch = 1f,
@@ -75,12 +65,6 @@ public class SoundManager : MonoBehaviour
 
     void Update()
     {
-        if (level != Application.loadedLevelName)
-        {
-            level = Application.loadedLevelName;
-            if (!ignoreLevelLoad)
-                PlayLevelMusic();
-        }
         foreach (Playing p in playing.ToArray())
         {
             p.time += Time.deltaTime;
@@ -111,6 +95,7 @@ public class SoundManager : MonoBehaviour
         Instance.muted = toggle;
     }
 
+    // No music clips here: the flag is kept, nothing else follows from it.
     public static void SetIgnoreLevelLoad(bool ignore)
     {
         Instance.ignoreLevelLoad = ignore;
