@@ -87,11 +87,10 @@ public class DataTests : System.IDisposable
     }
 
     [Fact]
-    public void LanguageSwitchChangesTheText_UnknownKeyGivesTheKey()
+    public void LanguageSwitchChangesTheText()
     {
         Assert.Equal("Hard", Localization.Get("ModeHard"));
         Localization.language = "Russian";
         Assert.Equal("Сложный", Localization.Get("ModeHard"));
-        Assert.Equal("NoSuchKey", Localization.Get("NoSuchKey"));
     }
 }

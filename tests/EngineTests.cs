@@ -67,12 +67,16 @@ public class EngineTests
     public void InstantiatePointsReferencesInsideThePrefabAtTheClone_OutsideOnesStay()
     {
         GameObject outside = new GameObject("Outside");
-        Probe prefab = New("Root");
-        prefab.inner = new GameObject("Child").transform;
-        prefab.inner.parent = prefab.transform;
-        prefab.outer = outside;
-        prefab.call = new EventDelegate(prefab, "Sleep");
-        EngineHost.MakePrefab(prefab.gameObject);
+        Probe prefab = null;
+        EngineHost.Build(() =>   // as a scene builds it: the prefab never wakes
+        {
+            prefab = New("Root");
+            prefab.inner = new GameObject("Child").transform;
+            prefab.inner.parent = prefab.transform;
+            prefab.outer = outside;
+            prefab.call = new EventDelegate(prefab, "Sleep");
+            EngineHost.MakePrefab(prefab.gameObject);
+        });
 
         Probe clone = Object.Instantiate(prefab);
         Assert.Same(clone.transform.GetChild(0), clone.inner);
