@@ -6,21 +6,12 @@ using UnityEngine;
 namespace GAFInternal.Assets
 {
     [Serializable]
-    public class GAFSequence
-    {
-        public string name;
-        public uint startFrame;
-        public uint endFrame;
-    }
-
-    [Serializable]
     public class GAFAnimationAssetInternal : ScriptableObject
     {
         public uint frameCount = 1;
         public float frameRate = 30f;
         public int objectsCount = 1;
         public List<string> textures = new List<string>();      // texture resource names
-        public List<GAFSequence> sequences = new List<GAFSequence>();
     }
 
     [Serializable]

@@ -77,7 +77,7 @@ namespace GAFInternal.Core
             m_Loaded = true;
         }
 
-        // Replays from the sequence start when a non-looped clip already stands at its end.
+        // Replays from the first frame when a non-looped clip already stands at its end.
         public void play()
         {
             if (!m_Loaded) reload();
@@ -90,29 +90,10 @@ namespace GAFInternal.Core
             m_Playing = false;
         }
 
-        public void gotoAndStop(uint frame)
-        {
-            goTo(frame);
-            m_Playing = false;
-        }
-
         public void gotoAndPlay(uint frame)
         {
             goTo(frame);
             m_Playing = true;
-        }
-
-        public void setSequence(string sequenceName, bool playImmediately)
-        {
-            if (!m_Loaded) reload();
-            var seq = asset.sequences.Find(s => s.name == sequenceName);
-            GAFUtils.Assert(seq != null, "[GAF] no sequence " + sequenceName);
-            if (seq == null) return;
-            m_First = seq.startFrame;
-            m_Last = seq.endFrame;
-            m_Frame = m_First;
-            m_Elapsed = 0;
-            m_Playing = playImmediately;
         }
 
         void goTo(uint frame)

@@ -9,18 +9,15 @@ namespace GAFInternal.Objects
 {
     public abstract class GAFObjectsManagerBase : MonoBehaviour
     {
-        internal GAFAnimationAssetInternal asset;
-        Renderer m_Renderer;
-
-        public Renderer cachedRenderer
+        // The object's own (empty) renderer, added on first use.
+        internal static Renderer RendererOf(Component c)
         {
-            get
-            {
-                if (m_Renderer == null) m_Renderer = GetComponent<Renderer>();
-                if (m_Renderer == null) m_Renderer = gameObject.AddComponent<MeshRenderer>();
-                return m_Renderer;
-            }
+            Renderer r = c.GetComponent<Renderer>();
+            return r != null ? r : c.gameObject.AddComponent<MeshRenderer>();
         }
+
+        internal GAFAnimationAssetInternal asset;
+        public Renderer cachedRenderer { get { return RendererOf(this); } }
 
         public virtual void reload()
         {
@@ -74,17 +71,7 @@ namespace GAFInternal.Objects
     // One animation object with its own (empty) renderer.
     public class GAFObjectInternal : MonoBehaviour
     {
-        Renderer m_Renderer;
-
-        public Renderer cachedRenderer
-        {
-            get
-            {
-                if (m_Renderer == null) m_Renderer = GetComponent<Renderer>();
-                if (m_Renderer == null) m_Renderer = gameObject.AddComponent<MeshRenderer>();
-                return m_Renderer;
-            }
-        }
+        public Renderer cachedRenderer { get { return GAFObjectsManagerBase.RendererOf(this); } }
 
         public virtual void reload()
         {

@@ -40,7 +40,6 @@ namespace UnityEngine
             get => _enabled;
             set { if (_enabled == value) return; _enabled = value; EngineHost.Refresh(this); }
         }
-        public bool isActiveAndEnabled => on;
         internal override bool Wanted => _enabled;
     }
 

@@ -110,7 +110,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentRaw;
         internal readonly List<Transform> children = new();
@@ -170,6 +170,5 @@ namespace UnityEngine
                 if ((t = t.children.FirstOrDefault(c => c.name == part)) is null) return null;
             return t;
         }
-        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
     }
 }

@@ -82,7 +82,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => D[key] = value;
         public static void SetString(string key, string value) => D[key] = value;
         public static bool HasKey(string key) => D.ContainsKey(key);
-        public static void DeleteAll() => D.Clear();
         public static void Save()
         {
             if (EngineHost.PrefsFile == null) return;
@@ -127,7 +126,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => EngineHost.Log(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => EngineHost.Log("warning: " + message);
         public static void LogError(object message) => EngineHost.Log("error: " + message);
         public static void LogException(Exception e) => EngineHost.LogException(e);
     }
