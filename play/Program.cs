@@ -25,7 +25,7 @@ static class Program
             switch (words[0])
             {
                 case "": continue;
-                case "quit": return;
+                case "quit": PlayerPrefs.Save(); return;
                 case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;
                 case "scene": EngineHost.LoadScene(arg); Wait(Frame); break;
                 case "tap":
@@ -51,6 +51,7 @@ static class Program
             }
             Show();
         }
+        PlayerPrefs.Save();   // as Unity saves the prefs on quit
     }
 
     static void Wait(float seconds)

@@ -118,6 +118,9 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("Advertising"));
         Unibiller.RaiseTransactionsRestored(true);
         Assert.Equal(0, PlayerPrefs.GetInt("OpenLevels"));
+        EngineHost.LoadScene("Scene Game");   // its own FcAdvertising is a copy, destroyed in Awake before it starts
+        TestKit.Wait(0.1f);
+        Assert.Single(TestKit.Log, l => l == "Unibil init ^ SUCCESS!");
         TestKit.NoErrors();
     }
 

@@ -53,6 +53,16 @@ namespace UnityEngine
             PlayerPrefs.Save();
             Application.loadedLevelName = name;
             Build(build);
+            KillDue();   // what the scene's Awake destroyed is gone before its first Start
+        }
+
+        static void KillDue()
+        {
+            while (doomed.FirstOrDefault(d => d.at <= Time.time) is var d && d.obj is not null)
+            {
+                doomed.Remove(d);
+                Kill(d.obj);
+            }
         }
 
         public static void Build(Action build)
@@ -88,11 +98,7 @@ namespace UnityEngine
             foreach (var m in Behaviours()) if (m.on && m.started && !m.destroyed) Message(m, "LateUpdate", null);
             phase = 2;
             foreach (var c in routines.ToList()) if (!c.done && c.wait is WaitForEndOfFrame && c.eof <= Time.frameCount) c.Resume();
-            while (doomed.FirstOrDefault(d => d.at <= Time.time) is var d && d.obj is not null)
-            {
-                doomed.Remove(d);
-                Kill(d.obj);
-            }
+            KillDue();
             if (loadName != null && (loadOp == null || loadOp.allowSceneActivation))
             {
                 var (n, op) = (loadName, loadOp);
