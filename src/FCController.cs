@@ -92,6 +92,7 @@ public class FCController : MonoBehaviour
 		for(int i = 0; i < chars.Count; i ++)
 		{
 			_word[i] = null;
+			chars[i].slot = null;
 
 			// Buttons and slots past the word length are hidden.
 			chars[i].gameObject.SetActive(i < word.Length);
@@ -101,7 +102,6 @@ public class FCController : MonoBehaviour
 			{
 				// Button i holds letter i of the word, which is also the right letter for slot i.
 				string chr    = word.Substring(i, 1);
-				chars[i].slot = null;
 				// The resting position and the start position are random draws made separately, so
 				// the letter drifts from one to the other.
 				chars[i].position = getRandom();

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Drives the difficulty carousel: fades, layers and enables its elements by scale, and keeps the
-/// selected mode in step with the front element.
+/// Drives the difficulty carousel: fades, layers and enables its elements by scale, and titles the
+/// front element.
 /// </summary>
 public class FcCarusel : MonoBehaviour
 {
@@ -102,11 +102,6 @@ public class FcCarusel : MonoBehaviour
             widget.alpha = p * 0.7f + 0.3f;
             widget.collider.enabled = p > 0.5f;
         }
-
-        int index = carousel_.GetCurrentIndex();
-        // The carousel index is cast straight to the mode enum, so the element order must match
-        // the enum order. This runs every frame and overwrites the mode set by the Go buttons.
-        FcData.mode = ((FcData.Mode)index);
 
         label.text = Localization.Get( titles[carousel_.GetCurrentIndex()] );
         labelRang.text = FcData.GetBestResult();

@@ -353,7 +353,7 @@ public class FcGame : MonoBehaviour
         {
             timer.started = true;
             popUpWindow.OpenWindow(FcWindow.Type.none);
-            timer.SetTimer(30);
+            timer.timeCurrent = timer.timeMax = 30;   // no restart bonus on a continue
             
         }, () =>
         {

@@ -180,8 +180,7 @@ public class GameTests : System.IDisposable
         TestKit.Wait(5.1f);
         Assert.False(Window.windowDefeat.activeSelf);
         Assert.True(One<FcTimer>().started);
-        // 30 s, plus the restart bonus that SetTimer gives while "Restarted" is 1 or 2.
-        Assert.Equal(40f, One<FcTimer>().timeMax);
+        Assert.Equal(30f, One<FcTimer>().timeMax);   // no restart bonus on a continue
         TestKit.NoErrors();
     }
 

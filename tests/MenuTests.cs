@@ -4,8 +4,11 @@ using UnityEngine;
 using Xunit;
 
 // "Scene Preloader" (language, ads, billing) and "Scene Select Mode" (mode carousel, settings), played through their scenes.
-public class MenuTests
+public class MenuTests : System.IDisposable
 {
+    // The modes test picks a mode: leave the default for the other tests.
+    public void Dispose() { FcData.mode = FcData.Mode.easy; }
+
     static bool Shown(string name) { return TestKit.Find(name) != null; }
 
     [Fact]
@@ -38,7 +41,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void Modes_ButtonsAndDragTurnCarousel_FrontModeLoadsSelect_ShopAndTutorialLoadTheirs()
+    public void Modes_ButtonsAndDragTurnCarousel_TappedModeLoadsSelect_ShopAndTutorialLoadTheirs()
     {
         TestKit.Start("Scene Select Mode");
         TestKit.Tap("Right");
@@ -56,6 +59,11 @@ public class MenuTests
         Assert.Contains("sound: CloseDoor", TestKit.Log);
         Assert.Equal("Scene Select", Application.loadedLevelName);
         TestKit.NoErrors();
+
+        TestKit.Start("Scene Select Mode");   // Easy in front, its Tournament button tapped
+        TestKit.Tap("Tournament");
+        TestKit.Wait(2);
+        Assert.Equal((FcData.Mode.tournament, "Scene Select"), (FcData.mode, Application.loadedLevelName));
 
         foreach (string name in new[] { "Shop", "Tutorial" })
         {

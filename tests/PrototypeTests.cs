@@ -39,8 +39,15 @@ public class PrototypeTests
 
         TestKit.Tap("Close");
         Assert.Equal("Л И С А", string.Join(" ", UICamera.Tappables().Select(g => g.GetComponent<UILabel>()).Where(x => x != null).Select(x => x.text)));
+        TestKit.Tap("А");   // a wrong letter left in a slot when the word changes
         TestKit.Tap("Close");
         Assert.True(TestKit.Find("Т") != null && TestKit.Find("Л") == null);
+        foreach (string c in new[] { "Т", "О", "К" }) TestKit.Tap(c);
+        TestKit.Wait(1.2f);
+        TestKit.Tap("К");
+        TestKit.Tap("Т");
+        TestKit.Wait(1.2f);
+        Assert.True((bool)typeof(FCController).GetField("_winShow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller));
         TestKit.NoErrors();
     }
 
