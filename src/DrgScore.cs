@@ -45,12 +45,12 @@ public class DrgScore : MonoBehaviour
 	
 	public void UpdateScore()
 	{
-		
+		scoreLabel.GetComponent<UILabel>().text = score.ToString();
 	}
 	
 	public void PlaySoundClick()
 	{
-		if (soundClick != null) { }
+		if (soundClick != null) { soundClick.audio.Play(); }
 	}
 	
 	void Update ()

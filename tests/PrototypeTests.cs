@@ -97,7 +97,8 @@ public class PrototypeTests
         Assert.InRange(right.Length, 1, 2);
         Assert.Equal(6, right.Length + wrong.Length);
         Assert.All(right.Concat(wrong), g => Assert.NotNull(g.GetComponent<UI2DSprite>().sprite2D));
-        Assert.Equal(right.Length, score.score);
+        UILabel shown = score.scoreLabel.GetComponent<UILabel>();
+        Assert.Equal(right.Length.ToString(), shown.text);
 
         TestKit.Tap(wrong[0].name);
         Assert.Contains("Wrong picture!", TestKit.Labels());
@@ -106,7 +107,9 @@ public class PrototypeTests
             Assert.DoesNotContain("You win!", TestKit.Labels());
             TestKit.Tap(go.name);
             Assert.False(go.activeSelf);
+            Assert.Equal(score.score.ToString(), shown.text);
         }
+        Assert.Equal(right.Length, TestKit.Log.Count(l => l == "sound: Click"));
         Assert.Equal(0, score.score);
         Assert.Contains("You win!", TestKit.Labels());
         Assert.False(score.scoreLabel.activeSelf);

@@ -17,7 +17,11 @@ public static class SceneFinder
         DrgScore score = finder.gameObject.AddComponent<DrgScore>();
         panel.target = finder.gameObject;
         finder.panelLabel = score.panelLabel = SceneKit.Label("PanelLabel", ui, "", 0f, 240f);
-        score.scoreLabel = SceneKit.Label("Score", ui, "Left to find", 500f, 300f).gameObject;
+        score.scoreLabel = SceneKit.Label("Score", ui, "", 500f, 300f).gameObject;
+        AudioSource click = SceneKit.Add<AudioSource>("SoundClick", ui);
+        click.playOnAwake = false;
+        click.clip = SceneKit.Clip("Click");
+        score.soundClick = click.gameObject;
         score.textWin = "You win!";
         score.textLoose = "Wrong picture!";
         finder.prefabs = new List<Sprite>();
