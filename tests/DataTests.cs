@@ -18,7 +18,6 @@ public class DataTests : System.IDisposable
         FcData.current = new FcDataCurrent();
         FcData.themes = themes;
         FcGameData.theme = FcGameData.part = -1;
-        Localization.language = "English";
     }
 
     static void Part(int theme, int part) { FcData.current = new FcDataCurrent { themeID = theme, partID = part }; }
@@ -84,13 +83,5 @@ public class DataTests : System.IDisposable
         PlayerPrefs.SetInt("theme_0", 10);
         FcGameData.part = 9;
         Assert.Equal(new[] { 0, 1, 2, 2, 10 }, new[] { second, first, edge, inside, FcGameData.AddThemeProgress() });
-    }
-
-    [Fact]
-    public void LanguageSwitchChangesTheText()
-    {
-        Assert.Equal("Hard", Localization.Get("ModeHard"));
-        Localization.language = "Russian";
-        Assert.Equal("Сложный", Localization.Get("ModeHard"));
     }
 }

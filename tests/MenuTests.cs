@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -121,7 +122,8 @@ public class MenuTests : System.IDisposable
     {
         TestKit.Start("Scene Preloader");
         Assert.Contains("AdMob: interstitial shows (ADMOB_INTERSTITIAL_ID_1)", TestKit.Log);
-        Unibiller.RaisePurchaseComplete(Unibiller.GetPurchasableItemById("com.garvelix.fixiwords.unlocklevels"), "receipt-1");
+        string unlockLevels = (string)typeof(FcAdvertising).GetField("KEY_PACK_1", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        Unibiller.RaisePurchaseComplete(unlockLevels, "receipt-1");
         Assert.Contains("InAppPurchaseChecking: receipt refused (receipt-1)", TestKit.Log);
         Assert.Equal(1, PlayerPrefs.GetInt("Advertising"));
         Unibiller.RaiseTransactionsRestored(true);

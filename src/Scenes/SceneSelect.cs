@@ -25,7 +25,7 @@ public static class SceneSelect
         info.Hard = Popup(ui, "InfoHard", "Hard: the same parts with less help", info, "ClosePopUp");
         info.Ex = Popup(ui, "InfoTour", "Tournament: the whole theme in a row, for the best score", info, "ClosePopUp");
 
-        GameObject selfi = Popup(ui, "SelfiPopUp", "Take a selfie with Fixi!", null, "Hide");
+        GameObject selfi = Popup(ui, "SelfiPopUp", "Take a selfie!", null, "Hide");
         GameObject main = Popup(ui, "MainPopUp", "You have completed every theme!", null, "Hide");
         SceneKit.Panels(selfi, main);
         SceneKit.Add<CompleteGameController>("CompleteGameController");

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace DG.Tweening
 {
     public enum LoopType { Restart, Yoyo }
-    public enum LogBehaviour { Default, Verbose, ErrorsOnly }
+    public enum LogBehaviour { ErrorsOnly }
     public delegate T DOGetter<out T>();
     public delegate void DOSetter<in T>(T value);
 
@@ -81,9 +81,9 @@ namespace DG.Tweening
             get { return duration * Mathf.Max(loops, 1); }
         }
 
-        public float Duration(bool includeLoops = true)
+        public float Duration()
         {
-            return !includeLoops ? duration : loops < 0 ? float.PositiveInfinity : FullDuration;
+            return loops < 0 ? float.PositiveInfinity : FullDuration;
         }
 
         // Puts the tween at time t of its whole run (loops included, clamped at the end).

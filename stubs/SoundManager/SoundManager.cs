@@ -16,7 +16,7 @@ public class SoundManager : MonoBehaviour
     static SoundManager instance;
     public float maxMusicVolume = 1f;
     public float volumeSFX = 1f;
-    bool muted, ignoreLevelLoad;
+    bool muted;
     readonly List<Playing> playing = new List<Playing>();
 
     // Kept across loads; created on first use when no scene holds one.
@@ -95,10 +95,9 @@ public class SoundManager : MonoBehaviour
         Instance.muted = toggle;
     }
 
-    // No music clips here: the flag is kept, nothing else follows from it.
+    // No music clips here: nothing follows from the flag.
     public static void SetIgnoreLevelLoad(bool ignore)
     {
-        Instance.ignoreLevelLoad = ignore;
     }
 
     public static void SetVolumeSFX(float volume)

@@ -26,10 +26,10 @@ public static class Unibiller
     public static event Action<PurchasableItem> onPurchaseComplete;
     public static event Action<bool> onTransactionsRestored;
 
+    // The shop's priced product.
     static readonly PurchasableItem[] catalogue =
     {
-        new PurchasableItem("com.garvelix.fixiwords.unlocklevels", "129,00 руб."),
-        new PurchasableItem("com.example.wordgame.no_ads", "75,00 руб."),
+        new PurchasableItem(gConstants.BuyList[BuysEnum.buy_no_ads], "75,00 руб."),
     };
     static bool ready;
 
@@ -56,9 +56,9 @@ public static class Unibiller
     }
 
     // Test hooks: the only ways a purchase or a restore is ever reported.
-    public static void RaisePurchaseComplete(PurchasableItem item, string receipt)
+    public static void RaisePurchaseComplete(string id, string receipt)
     {
-        item.receipt = receipt;
+        PurchasableItem item = new PurchasableItem(id, null) { receipt = receipt };
         Debug.Log("Unibill: purchase complete " + item.Id);
         if (onPurchaseComplete != null) onPurchaseComplete(item);
     }

@@ -8,7 +8,7 @@ namespace UnityEngine
     public class Component : Object
     {
         [NonSerialized] internal GameObject go;
-        [NonSerialized] internal bool held, awoken, on, started;
+        [NonSerialized] internal bool held, awoken, on, startRan;
         public GameObject gameObject => go;
         public Transform transform => go.transform;
         public override string name { get => go?.name; set => go.name = value; }
@@ -119,10 +119,9 @@ namespace UnityEngine
         }
     }
 
-    // An orthographic view centred on the camera's position: orthographicSize world units = half the screen height.
+    // An orthographic view centred on the camera's position: one world unit = half the screen height.
     public class Camera : Behaviour
     {
-        public float orthographicSize { get; set; } = 1f;
         public static Camera main
         {
             get
@@ -132,7 +131,7 @@ namespace UnityEngine
                 return null;
             }
         }
-        float Scale => Screen.height / (2f * orthographicSize);
+        float Scale => Screen.height / 2f;
         public Vector3 WorldToScreenPoint(Vector3 p)
         {
             var c = transform.position;

@@ -91,11 +91,11 @@ namespace UnityEngine
             {
                 again = false;
                 foreach (var m in Behaviours())
-                    if (m.on && !m.started && !m.destroyed) { m.started = again = true; Message(m, "Start", null); }
+                    if (m.on && !m.startRan && !m.destroyed) { m.startRan = again = true; Message(m, "Start", null); }
             }
-            foreach (var m in Behaviours()) if (m.on && m.started && !m.destroyed) Message(m, "Update", null);
+            foreach (var m in Behaviours()) if (m.on && m.startRan && !m.destroyed) Message(m, "Update", null);
             foreach (var c in routines.ToList()) if (!c.done && c.Ready) c.Resume();
-            foreach (var m in Behaviours()) if (m.on && m.started && !m.destroyed) Message(m, "LateUpdate", null);
+            foreach (var m in Behaviours()) if (m.on && m.startRan && !m.destroyed) Message(m, "LateUpdate", null);
             phase = 2;
             foreach (var c in routines.ToList()) if (!c.done && c.wait is WaitForEndOfFrame && c.eof <= Time.frameCount) c.Resume();
             KillDue();

@@ -14,7 +14,6 @@ namespace UnityEngine
         internal bool active = true, keep, asset;
         internal int serial;
         public Transform transform { get; }
-        public int layer { get; set; }
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name)

@@ -68,7 +68,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            var g = new GameObject(src.name) { active = src.active, layer = src.layer };
+            var g = new GameObject(src.name) { active = src.active };
             Transform s = src.transform, t = g.transform;
             map[src] = g;
             map[s] = t;

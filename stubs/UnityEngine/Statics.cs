@@ -29,7 +29,7 @@ namespace UnityEngine
         }
     }
 
-    public enum SystemLanguage { Belarusian, English, French, German, Italian, Russian, Spanish, Ukrainian, Unknown }
+    public enum SystemLanguage { English, Russian }
 
     public static class Application
     {
@@ -37,12 +37,9 @@ namespace UnityEngine
         public static bool isPlaying => true;
         public static bool isEditor => false;
         public static int targetFrameRate { get; set; } = -1;
-        // From the current UI culture; an unknown or invariant culture counts as English.
-        public static SystemLanguage systemLanguage => CultureInfo.CurrentUICulture.Name.Split('-')[0] switch
-        {
-            "ru" => SystemLanguage.Russian, "uk" => SystemLanguage.Ukrainian, "be" => SystemLanguage.Belarusian, "de" => SystemLanguage.German,
-            "fr" => SystemLanguage.French, "es" => SystemLanguage.Spanish, "it" => SystemLanguage.Italian, _ => SystemLanguage.English
-        };
+        // From the current UI culture; any culture but Russian counts as English.
+        public static SystemLanguage systemLanguage =>
+            CultureInfo.CurrentUICulture.Name.Split('-')[0] == "ru" ? SystemLanguage.Russian : SystemLanguage.English;
         public static void LoadLevel(string name)
         {
             EngineHost.loadName = name;
