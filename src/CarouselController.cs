@@ -339,8 +339,9 @@ public class CarouselController : MonoBehaviour
 
 		if (_isPressed) 
 		{
-			//Stop recentering
+			//Stop recentering where it is, so the next recenter starts from here
 			_isRecenter = false;
+			_recenterTo = rotateAngle;
 
 		} 
 		else 

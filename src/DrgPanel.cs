@@ -38,6 +38,7 @@ public class DrgPanel : MonoBehaviour
 	public virtual void ShowWin()
 	{
 		showWin = true;
+		wasWinning = true;
 	}
 	
 	public virtual void UpdateAdvance() 

@@ -30,7 +30,6 @@ public class FcGame : MonoBehaviour
 	// Use this for initialization
 	void Start ()
     {
-		DoorAnimation= GameObject.Find ("AnimationPanel").GetComponent<FixiAnimationManager> ();
 		// In tournament mode an ad is requested as the scene starts.
 		if(FcData.mode == FcData.Mode.tournament)
 		{
@@ -97,6 +96,7 @@ public class FcGame : MonoBehaviour
     void Awake()
     {
         timeRemine = 0;
+		DoorAnimation= GameObject.Find ("AnimationPanel").GetComponent<FixiAnimationManager> ();
         if (FcData.current.theme == null)
         {
             Home();

@@ -136,7 +136,7 @@ public class FcLetters : MonoBehaviour
 
     private void UpdateRandom()
     {
-        for (int i = 0; i < transform.childCount; i++)
+        for (int i = 0; i < word.Length; i++)
         {
             Transform child = transform.GetChild(i);
             FcLetter script = child.GetComponent<FcLetter>();

@@ -39,7 +39,7 @@ public class FcPart : MonoBehaviour
     void Update()
     {
         // Idle once it has fully faded in and is not looping.
-        if (!loop && !fade && fade_ == 0)
+        if (!loop && !fade && fade_ == 1)
         {
             return;
         }

@@ -158,6 +158,6 @@ public class FcPopUp : MonoBehaviour
 			labelButtonSound.text = ((!FcData.soundEnable) ? Localization.Get("off") : Localization.Get("on"));
 			ButtonSoundSprite.sprite2D = ((!FcData.soundEnable) ? DisableSoundSprite : EnableSoundSprite);
 		}
-		ButtonTipsSprite.sprite2D = ((!FcData.EnableTips) ? EnableSoundSprite : DisableSoundSprite);
+		ButtonTipsSprite.sprite2D = ((!FcData.EnableTips) ? DisableSoundSprite : EnableSoundSprite);
 	}
 }

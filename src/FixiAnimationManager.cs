@@ -32,6 +32,7 @@ public class FixiAnimationManager : MonoBehaviour {
     void OnEnable()
     {
         // OnEnable runs on every activation, so the doors open each time the panel is shown.
+        open = openLeft = openRight = false;
         StartCoroutine(OpenDoor());
     }
     void OnDisable()
@@ -60,6 +61,7 @@ public class FixiAnimationManager : MonoBehaviour {
     IEnumerator CloseDoor(System.Action<bool> callback)
     {
         SoundManager.PlaySFX("CloseDoor");
+        close = false;
         while (!close)
         {
             // Setting open makes a still-running OpenDoor loop exit at its next check, so it stops

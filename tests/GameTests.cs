@@ -121,6 +121,21 @@ public class GameTests : System.IDisposable
         Assert.True(letters.slots.All(s => t.GetComponent<TweenPosition>().to != s.transform.localPosition));
         Assert.True(Playing("Failure"));
         Assert.True(UICamera.IsTappable(t.gameObject) && !UICamera.IsTappable(c.gameObject));
+
+        letters.word = "ox";   // a shorter word while the old letters still count as children
+        TestKit.Wait(0.1f);
+        Assert.Equal(new[] { "o", "x" }, All<FcLetter>().Select(l => l.label.text).OrderBy(s => s));
+        TestKit.NoErrors();
+    }
+
+    [Fact]
+    public void WithoutACurrentThemeTheDoorsCloseAndSelectOpens()
+    {
+        FcData.current = new FcDataCurrent { themeID = 99 };
+        TestKit.Start("Scene Game");
+        TestKit.Wait(2);
+        Assert.Equal("Scene Select", Application.loadedLevelName);
+        TestKit.NoErrors();
     }
 
     [Fact]

@@ -73,6 +73,13 @@ public class MenuTests : System.IDisposable
             TestKit.Wait(2);
             Assert.Equal("Scene " + name, Application.loadedLevelName);
         }
+
+        TestKit.Start("Scene Select Mode");   // a press during a turn settles on the nearest mode
+        TestKit.Tap("Right");
+        UICamera.Drag(TestKit.Find("Easy drag"), 0);
+        TestKit.Wait(1);
+        CarouselController carousel = GameObject.Find("Carousel").GetComponent<CarouselController>();
+        Assert.Equal(-120f * carousel.GetCurrentcarElemIndex(), carousel.rotateAngle, 3);
     }
 
     [Fact]
@@ -84,6 +91,8 @@ public class MenuTests : System.IDisposable
         TestKit.Tap("Sound");
         TestKit.Tap("Tips");
         Assert.False(FcData.soundEnable || FcData.EnableTips);   // kept in PlayerPrefs
+        FcPopUp popup = GameObject.Find("Options").GetComponent<FcPopUp>();
+        Assert.Equal(popup.DisableSoundSprite, popup.ButtonTipsSprite.sprite2D);
         Assert.Equal(0f, SoundManager.GetVolumeSFX());
 
         TestKit.Tap("Language");

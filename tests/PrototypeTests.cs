@@ -113,6 +113,18 @@ public class PrototypeTests
         Assert.Equal(0, score.score);
         Assert.Contains("You win!", TestKit.Labels());
         Assert.False(score.scoreLabel.activeSelf);
+
+        NextReceiver next = finder.gameObject.AddComponent<NextReceiver>();
+        panel.ShowWin();
+        panel.CutsomDeActivate();   // closing a shown win hands control on to the target
+        Assert.Equal(1, next.calls);
         TestKit.NoErrors();
+    }
+
+    // The panel's target: counts the GoNext that a closed win sends.
+    class NextReceiver : MonoBehaviour
+    {
+        public int calls;
+        void GoNext() { calls++; }
     }
 }

@@ -43,6 +43,11 @@ public class SelectTests : System.IDisposable
         Assert.Equal(new[] { "10", "25", "120" }, new[] { second.lineParts.text, second.lineWords.text, second.lineLetters.text });
         Assert.True(Tappable("Part 1-3") && !Tappable("Part 1-4") && !Tappable("Part 2-1"));
         Assert.True(Get("Lock 1") && Get("Lock 2") && !Get("Play 1") && !Get("Start 1"));
+        FcPart done = Get("Part 1-1").GetComponent<FcPart>();
+        TestKit.Wait(0.1f);
+        done.fade = false;   // a part that is not looping fades in to full alpha
+        TestKit.Wait(0.6f);
+        Assert.Equal(1f, done.GetComponent<UI2DSprite>().alpha);
         TestKit.NoErrors();
 
         TestKit.Tap("Part 1-3");
@@ -89,6 +94,18 @@ public class SelectTests : System.IDisposable
     public void BackAndSettings_ReturnToTheModes()
     {
         Open(FcData.Mode.easy);
+        FixiAnimationManager doors = Get("AnimationPanel").GetComponent<FixiAnimationManager>();
+        int closed = 0;
+        for (int i = 0; i < 2; i++)   // closing twice calls back twice; shown again they open again
+        {
+            doors.CloseDoors(() => closed++, null);
+            TestKit.Wait(1);
+            doors.gameObject.SetActive(false);
+            doors.gameObject.SetActive(true);
+            TestKit.Wait(1);
+            Assert.True(Vector3.Distance(doors.LeftTarget.position, doors.LeftDoor.transform.position) < 0.1f);
+        }
+        Assert.Equal(2, closed);
         TestKit.Tap("Back");
         TestKit.Wait(2);
         Assert.Equal("Scene Select Mode", Application.loadedLevelName);
