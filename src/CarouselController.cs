@@ -249,8 +249,9 @@ public class CarouselController : MonoBehaviour
 		} 
 		else 
 		{
-			// Without animation the angle is taken as absolute, not as a delta.
-			rotateAngle = angle;
+			// Without animation the delta is applied at once; the target moves with it, as in Drag.
+			rotateAngle += angle;
+			_recenterTo += angle;
 		}
 	}
 	

@@ -150,8 +150,9 @@ public class CartoonTutorialController : MonoBehaviour
 		AnimateLetters(LabelWords1.text);
 		yield return new WaitForSeconds(1.0f);
 		Video.gameObject.SetActive(false);
-		// This clears every letter in the pool, not just this stage's letters.
+		// This clears every letter in the pool, not just this stage's letters, and frees their positions.
 		PoolManager.Pools["Letters"].DespawnAll();
+		_charsPos.Clear();
 		Preview.GetComponent<PreviewMoveController>().StartPreviewMoving(()=>{
 			finish();											//Вызов функции закончить
 		});

@@ -10,13 +10,13 @@ public class DrgTimer
 	
 	public event EventComplete OnComplete;
 	
-	private void Start(EventComplete _OnComplete) 
+	public void Start(EventComplete _OnComplete) 
 	{
 		OnComplete = _OnComplete;
 		residue = time;
 	}
 	
-	private void Stop()
+	public void Stop()
 	{
 		OnComplete = null;
 		residue = 0f;
@@ -26,7 +26,7 @@ public class DrgTimer
 	/// Counts down by frame time and fires OnComplete once, then clears it. Residue is clamped to
 	/// 0, so later calls return early.
 	/// </summary>
-	private void Update()
+	public void Update()
 	{
 		if (residue <= 0f) return;
 		

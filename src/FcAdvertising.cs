@@ -10,7 +10,7 @@ public class FcAdvertising : MonoBehaviour
 	private const string KEY_PACK_1 = "com.garvelix.fixiwords.unlocklevels";
 
 	/// <summary>
-	/// Shared instance set in Awake.
+	/// Shared instance set in Awake, or taken from the scene when read before any Awake.
 	/// </summary>
 	public static FcAdvertising instance
 	{
@@ -18,6 +18,7 @@ public class FcAdvertising : MonoBehaviour
 		{
 			if(_instance == null) 
 			{
+				_instance = (FcAdvertising)FindObjectsOfType(typeof(FcAdvertising))[0];
 				DontDestroyOnLoad(_instance.gameObject);
 			}
 			

@@ -164,7 +164,7 @@ public class FcLetters : MonoBehaviour
                 return false;
             }
         }
-        // An accepted position is recorded, and the list is cleared only when a word is completed.
+        // An accepted position is recorded until its letter goes into a slot or the word is completed.
         _charsPos.Add(vec);
         return true;
     }
@@ -197,6 +197,7 @@ public class FcLetters : MonoBehaviour
             // out of range.
             index = GetEmptySlot();
             select[index] = _letter;
+            _charsPos.RemoveAll(p => p == _letter.transform.localPosition);
 
             // A letter is judged against the first empty slot. A wrong letter still goes into that
             // slot.

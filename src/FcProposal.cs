@@ -48,7 +48,7 @@ public class FcProposal : MonoBehaviour {
 			tAlpha = 1 - (offset - ex) / ex;
 
 		else if(offset > 0.75f && offset <= 1)
-			tAlpha = ex - (offset - 0.75f) / en;
+			tAlpha = ex - (offset - 0.75f) / ex;
 
 		else tAlpha = 0;
 

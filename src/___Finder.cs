@@ -55,7 +55,7 @@ public class ВкпFinder : MonoBehaviour
 		ClearSpawns(spawnsError);
 		
 		// Создаем правильные объекты
-		int currect = Random.Range(minCurrent, maxCurrent);
+		int currect = Random.Range(minCurrent, maxCurrent + 1);
 		currect = currect > spawnsCurrect.Count ? spawnsCurrect.Count : currect;
 		List<int> current = GeneraneInts(spawnsCurrect.Count, currect);
 		

@@ -94,7 +94,7 @@ public class PrototypeTests
         DrgScore score = finder.GetComponent<DrgScore>();
         GameObject[] right = finder.spawnsCurrect.Where(g => g.activeSelf).ToArray();
         GameObject[] wrong = finder.spawnsError.Where(g => g.activeSelf).ToArray();
-        Assert.InRange(right.Length, 1, 2);
+        Assert.InRange(right.Length, 1, 3);
         Assert.Equal(6, right.Length + wrong.Length);
         Assert.All(right.Concat(wrong), g => Assert.NotNull(g.GetComponent<UI2DSprite>().sprite2D));
         UILabel shown = score.scoreLabel.GetComponent<UILabel>();
