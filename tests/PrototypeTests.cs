@@ -90,7 +90,7 @@ public class PrototypeTests
         TestKit.Start("Finder");
         DrgPanel panel = Get("Panel").GetComponent<DrgPanel>();
         Assert.True(panel.labelWelcome.enabled && !panel.labelWin.enabled);
-        ВкпFinder finder = Get("Finder").GetComponent<ВкпFinder>();
+        DrgFinder finder = Get("Finder").GetComponent<DrgFinder>();
         DrgScore score = finder.GetComponent<DrgScore>();
         GameObject[] right = finder.spawnsCurrect.Where(g => g.activeSelf).ToArray();
         GameObject[] wrong = finder.spawnsError.Where(g => g.activeSelf).ToArray();

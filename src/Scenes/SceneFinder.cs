@@ -13,7 +13,7 @@ public static class SceneFinder
         panel.labelWelcome = SceneKit.Label("Welcome", panel.transform, "Find the pictures!");
         panel.labelWin = SceneKit.Label("Win", panel.transform, "You found them all!");
 
-        ВкпFinder finder = SceneKit.Add<ВкпFinder>("Finder", ui);
+        DrgFinder finder = SceneKit.Add<DrgFinder>("Finder", ui);
         DrgScore score = finder.gameObject.AddComponent<DrgScore>();
         panel.target = finder.gameObject;
         finder.panelLabel = score.panelLabel = SceneKit.Label("PanelLabel", ui, "", 0f, 240f);

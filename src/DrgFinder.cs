@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// Shows a random number of correct pictures among decoys. Each correct tap lowers the score, and
 /// any decoy tap shows the loss text.
 /// </summary>
-public class ВкпFinder : MonoBehaviour
+public class DrgFinder : MonoBehaviour
 {
 	// Массив для проверки
 	public List<Sprite> prefabs;
