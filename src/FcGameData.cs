@@ -6,14 +6,14 @@ public class FcGameData
 	/// <summary>
 	/// Lazily created shared instance; theme and part are static and live outside it.
 	/// </summary>
-	public static FcGameData _
+	public static FcGameData instance
 	{
 		get
 		{
-			if(__ == null)
-				__ = new FcGameData();
+			if(_instance == null)
+				_instance = new FcGameData();
 
-			return __;
+			return _instance;
 		}
 	}
 
@@ -22,7 +22,7 @@ public class FcGameData
 		get
 		{
 			// theme -1 means no theme is selected.
-			return theme < 0 ? null : _.themes[theme];
+			return theme < 0 ? null : instance.themes[theme];
 		}
 	}
 
@@ -67,7 +67,7 @@ public class FcGameData
 		return prog;
 	}
 
-	protected static FcGameData __;
+	protected static FcGameData _instance;
 	public static int theme = -1;
 	public static int part  = -1;
 
