@@ -176,7 +176,7 @@ public class CarouselController : MonoBehaviour
 	/// <summary>
 	/// Returns unwrapped index of current central item (planet)
 	/// </summary>
-	public int GetCurrentcarElemIndex()
+	public int GetCurrentCarElemIndex()
 	{
 		// carElems must be non-null and non-empty here. The result is not wrapped: five items and
 		// rotateAngle 144 give -2, which GetCurrentIndex turns into 3.
@@ -191,7 +191,7 @@ public class CarouselController : MonoBehaviour
 	/// </summary>
 	public int GetCurrentIndex()
 	{
-		int index = GetCurrentcarElemIndex();
+		int index = GetCurrentCarElemIndex();
 
 		while (index < 0)
 		{
@@ -309,7 +309,7 @@ public class CarouselController : MonoBehaviour
 			// first rotated to the centre.
 			if (Mathf.Abs (angle) < 8) 
 			{
-				OncarElemClick (carElem);
+				OnCarElemClick (carElem);
 			} 
 			else 
 			{
@@ -318,7 +318,7 @@ public class CarouselController : MonoBehaviour
 		}
 	}
 
-	private void OncarElemClick(CarouselElement carElem)
+	private void OnCarElemClick(CarouselElement carElem)
 	{
 		Dictionary<string,string> eventData = new Dictionary<string, string>();
 		eventData.Add("time_before", _timer.ToString());

@@ -79,7 +79,7 @@ public class MenuTests : System.IDisposable
         UICamera.Drag(TestKit.Find("Easy drag"), 0);
         TestKit.Wait(1);
         CarouselController carousel = GameObject.Find("Carousel").GetComponent<CarouselController>();
-        Assert.Equal(-120f * carousel.GetCurrentcarElemIndex(), carousel.rotateAngle, 3);
+        Assert.Equal(-120f * carousel.GetCurrentCarElemIndex(), carousel.rotateAngle, 3);
     }
 
     [Fact]
