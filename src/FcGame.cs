@@ -103,19 +103,19 @@ public class FcGame : MonoBehaviour
             return;
         }
 
-        letters.OnCorrect += new FcLetters.EventAction(OnCorrect);
-        letters.OnDrope += new FcLetters.EventAction(OnDrope);
-        letters.OnComplete += new FcLetters.EventAction(OnComplete);
+        letters.OnCorrect += OnCorrect;
+        letters.OnDrope += OnDrope;
+        letters.OnComplete += OnComplete;
 
-        timer.OnComplete += new FcTimer.EventAction(OnTimerComplete);
+        timer.OnComplete += OnTimerComplete;
 
 
 
         // The welcome window opens before its handler is attached.
         popUpWindow.OpenWindow(FcWindow.Type.welcome);
-        popUpWindow.OnWelcome += new FcWindow.EventAction(OnWelcome);
-        popUpWindow.OnCongrat += new FcWindow.EventAction(OnCongrat);
-        popUpWindow.OnDefeat += new FcWindow.EventAction(OnDefeat);
+        popUpWindow.OnWelcome += OnWelcome;
+        popUpWindow.OnCongrat += OnCongrat;
+        popUpWindow.OnDefeat += OnDefeat;
 
 
         SetThemePart();

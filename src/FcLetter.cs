@@ -126,7 +126,7 @@ public class FcLetter : MonoBehaviour
 
         // Takes the effect from the Effects pool and attaches it two levels up so it is not tied
         // to the letter's transform.
-        ScoreFx scoreFx = PathologicalGames.PoolManager.Pools[PoolNames.Effects.ToString()].Spawn(ScoreFx).GetComponent<ScoreFx>() as ScoreFx;
+        ScoreFx scoreFx = PathologicalGames.PoolManager.Pools[PoolNames.Effects.ToString()].Spawn(ScoreFx).GetComponent<ScoreFx>();
 
         if (scoreFx == null)
         {

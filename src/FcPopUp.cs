@@ -137,12 +137,12 @@ public class FcPopUp : MonoBehaviour
 
 	public void OpenWindow()
 	{
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 	}
 
 	public void CloseWondow()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	/// <summary>

@@ -52,8 +52,7 @@ public class FcProposals : MonoBehaviour {
 		string[] words = text.Split(" ".ToCharArray());
 		for( int i=0; i<words.Length; i++ )
 		{
-			string w = words[i];
-            if( w == word)
+            if( words[i] == word)
 				return i;
 		}
 
