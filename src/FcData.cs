@@ -9,7 +9,7 @@ public static class FcData
 	// Order matches the mode carousel, which casts its index to Mode.
 	public enum Mode { easy, hard, tournament }
 
-	private const int progressComplete = 11;	// все 10 частей пройдены
+	public const int progressComplete = 11;	// все 10 частей пройдены
 	private const float timePart = 60f;			// как у FcTimer по умолчанию
 	private const string supportMail = "support@studio.example";
 

@@ -120,8 +120,8 @@ public class FcTheme : MonoBehaviour {
 			}
 
 			// Play shows only at progress 11; any lower value shows the lock.
-			childs.buttonPlay.SetActive(progress == 11 );
-			childs.buttonLock.SetActive( (progress < 11) );
+			childs.buttonPlay.SetActive(progress == FcData.progressComplete );
+			childs.buttonLock.SetActive( (progress < FcData.progressComplete) );
 			childs.buttonStart.SetActive(false);
 			childs.lineContainer.gameObject.SetActive( opened_ == 1 );
 		}
