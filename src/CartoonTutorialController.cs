@@ -233,26 +233,26 @@ public class CartoonTutorialController : MonoBehaviour
 
 	void MakeWordFromProposal()
 	{
-		string Word_1 = string.Empty;
-		string Word_2 = string.Empty;
-		bool flag = false;
-		Word_1 = LabelWords1.text;
+		string proposal = string.Empty;
+		string word = string.Empty;
+		bool replaced = false;
+		proposal = LabelWords1.text;
 		int counter = 0;
-		while(flag == false)
+		while(replaced == false)
 		{
 			Debug.Log("counter" + counter);
-			if(Word_1[counter] == ' '){
-				Word_1 = Word_1.Replace(Word_2, " ");
-				LabelWords1.text  = Word_1;
+			if(proposal[counter] == ' '){
+				proposal = proposal.Replace(word, " ");
+				LabelWords1.text  = proposal;
 
-				flag = true;
-				Debug.Log("Ready" + flag);	
+				replaced = true;
+				Debug.Log("Ready" + replaced);	
 			}
 			else 
 			{
-				Word_2 += Word_1[counter];
+				word += proposal[counter];
 				Debug.Log(LabelWords1.text);
-				Debug.Log(Word_2);
+				Debug.Log(word);
 				counter++;
 			}
 
